@@ -115,14 +115,12 @@ public class Tap2Settings : ScriptableObject {
 
 	[SerializeField]
 	bool _useTapjoy = false;
-	/// <summary>
-	/// The setter compares but never assigns, so this value only changes through the serialized
-	/// field.
-	/// </summary>
 	public static bool useTapjoy {
 		get { return Instance._useTapjoy; }
 		set {
 			if (Instance._useTapjoy != value) {
+				Instance._useTapjoy = value;
+				DirtyEditor();
 			}
 		} 
 	}
@@ -151,14 +149,12 @@ public class Tap2Settings : ScriptableObject {
 
     [SerializeField]
 	bool _useFyber = false;
-	/// <summary>
-	/// The setter compares but never assigns, so this value only changes through the serialized
-	/// field.
-	/// </summary>
 	public static bool useFyber {
 		get { return Instance._useFyber; }
 		set {
 			if (Instance._useFyber != value) {
+				Instance._useFyber = value;
+				DirtyEditor();
 			}
 		} 
 	}
