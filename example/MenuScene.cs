@@ -70,8 +70,8 @@ public static class MenuScene {
 					SendToAll("Update");
 					SendToAll("OnGUI");
 					Input.keysDown.Clear();
-				} else if (GameObject.Find(words[0]) != null) {
-					GameObject.Find(words[0]).SendMessage(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : null);
+				} else if (GameObject.Find(words[0]) is GameObject target) {
+					target.SendMessage(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : null);
 				} else {
 					Console.WriteLine("No object named " + words[0]);
 				}
