@@ -96,7 +96,7 @@ public class Monetize : MonoBehaviour
 			this.Currency -= amount;
 			PlayerPrefsX.SetInt (CURRENCY, this.Currency);
 
-			this._OnCurrencyChanged (amount);
+			this._OnCurrencyChanged (-amount);
 			ret = true;
 		}else if(MonetizeSettings.showOffersWhenDoNotHaveCurrency) {
 			Monetize.showOfferwall();

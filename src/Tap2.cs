@@ -138,7 +138,8 @@ public class Tap2: MonoBehaviour {
 					,Tap2Settings.policeTitle, Tap2Settings.policeMessage, Tap2Settings.policeLink, Tap2Settings.policeLinkButtonText, Tap2Settings.policeAgreeButtonText, Tap2Settings.policeCancelButtonText}
 					);
 				} catch (System.Exception e) {
-					_log(DEBUG_LOG_MODE_ALL, "Error: "+e.ToString());
+					state = State.NotInited;
+					_log(DEBUG_LOG_MODE_ERRORS, "Error: "+e.ToString());
 				}
 			#endif
 		}

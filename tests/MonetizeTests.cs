@@ -20,7 +20,7 @@ public class MonetizeTests : SceneTest {
 			Assert.True(wallet.RemoveCurrency(60));
 			wallet.Reset();
 			Assert.Equal(65, wallet.Currency);
-			Assert.Equal(new[] { 0, 25, 0, 60, 0 }, changes);
+			Assert.Equal(new[] { 0, 25, 0, -60, 0 }, changes);
 		} finally {
 			Monetize.OnCurrencyChanged -= listener;
 		}
