@@ -79,9 +79,7 @@ public class MainMenuController : MonoBehaviour {
 	{
 		playButtonClick ();
 
-		// The price is a literal 50 here rather than GameRule.ElexirCost, so the two must be
-		// changed together.
-		if (Monetize.Instance.RemoveCurrency(50))
+		if (Monetize.Instance.RemoveCurrency(GameRule.ElexirCost))
 		{
 			if(soundBuyElexir)
 				audioSource.PlayOneShot(soundBuyElexir);
