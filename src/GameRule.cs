@@ -159,7 +159,7 @@ public class GameRule  {
 
 	public static int getCurrentPlayer()
 	{
-		return PlayerPrefs.GetInt(playerPrefsName,0);;
+		return PlayerPrefs.GetInt(playerPrefsName,0);
 	}
 	
 	public static void setCurrentPlayer(int value)

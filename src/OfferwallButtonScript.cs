@@ -50,8 +50,7 @@ public class OfferwallButtonScript : MonoBehaviour {
 			Monetize _monetize = Monetize.Instance;
 			if(_monetize != null)
 			{
-				int _amount = _monetize.Currency;
-				this._text.text = _amount.ToString();
+				this._text.text = _monetize.Currency.ToString();
 			}
 		}
 	}

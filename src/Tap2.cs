@@ -262,9 +262,9 @@ public class Tap2: MonoBehaviour {
 									curr = 0;
 
 									if (partners[curr] == null) {
-										partners[curr] = base.gameObject.GetComponent<TapjoyHelper>();
+										partners[curr] = gameObject.GetComponent<TapjoyHelper>();
 										if (partners[curr] == null) {
-											partners[curr] = base.gameObject.AddComponent<TapjoyHelper>();
+											partners[curr] = gameObject.AddComponent<TapjoyHelper>();
 										}
 									} 
 
